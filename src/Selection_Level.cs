@@ -105,8 +105,10 @@ public class Selection_Level : MonoBehaviour {
 		loading_Bar.enabled = false;
 		isL1 = false;
 		isL2= false;
+		isL3 = isL4 = isL5 = isL6 = false;
 		isLevel1 = false;
 		isLevel2 = false;
+		isLevel3 = isLevel4 = isLevel5 = isLevel6 = false;
 
 	}
 

@@ -50,20 +50,18 @@ namespace UnityEngine {
 		}
 
 		// One frame of the engine's loop.
-		public static void Frame(float deltaTime, params MonoBehaviour[] scene) {
+		public static void Frame(float deltaTime, MonoBehaviour behaviour) {
 			Application.Load();
-			foreach (var behaviour in scene) {
-				// A coroutine started during this frame does not count it.
-				var running = behaviour.routines.Keys.ToList();
-				if (!behaviour.started) {
-					behaviour.started = true;
-					behaviour.Call("Start");
-				}
-				behaviour.Call("Update");
-				foreach (var routine in running) {
-					if ((behaviour.routines[routine] -= deltaTime) <= 0) {
-						behaviour.StartCoroutine(routine);
-					}
+			// A coroutine started during this frame does not count it.
+			var running = behaviour.routines.Keys.ToList();
+			if (!behaviour.started) {
+				behaviour.started = true;
+				behaviour.Call("Start");
+			}
+			behaviour.Call("Update");
+			foreach (var routine in running) {
+				if ((behaviour.routines[routine] -= deltaTime) <= 0) {
+					behaviour.StartCoroutine(routine);
 				}
 			}
 		}

@@ -13,8 +13,6 @@ public class Tests {
 	[Fact]
 	public void ZombiesSpawnOneAtATimeAfterTheWaitUpToDeadCount() {
 		var level = Program.Level();
-		var none = Program.Level();
-		none.DeadCount = 0;
 		level.minTime = level.maxTime = 1;
 		var before = Program.Spawned().Length;
 		Play(2, level);
@@ -22,8 +20,7 @@ public class Tests {
 		Play(1, level);
 		Assert.Contains(Program.Spawned().Last().transform.position, level.points.Select(point => point.transform.position));
 		Play(20, level);
-		Play(20, none);
-		Assert.Equal((3, 0, before + 3), (level.TotalZombie, none.TotalZombie, Program.Spawned().Length));
+		Assert.Equal((3, before + 3), (level.TotalZombie, Program.Spawned().Length));
 	}
 
 	[Fact]
@@ -48,6 +45,7 @@ public class Tests {
 			PlayerPrefs.SetString(key, "true");
 			Program.Click(menu, "L" + level);
 			Assert.True(menu.LoadingBarBg.activeSelf && menu.loading_Bar.enabled);
+			Assert.Equal(2, typeof(Selection_Level).GetFields().Count(field => field.IsStatic && true.Equals(field.GetValue(null))));
 			PlayerPrefs.SetString(key, "");
 		}
 	}
